@@ -1,0 +1,7 @@
+namespace Pririnix.Models
+{
+    /// <summary>Marks a job's settings model.</summary>
+    public interface IRoutineSettings
+    {
+    }
+}
