@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
@@ -11,8 +10,6 @@ namespace Pririnix.Tests
     public class SettingsTests
     {
         public SettingsTests() { JsonSettings.CharacterSettingsDirectory = TempSettings.Folder; }
-
-        private static T New<T>() => (T)Activator.CreateInstance(typeof(T), true);
 
         private static string PathOf(string model) => Path.Combine(TempSettings.Folder, "Pririnix", model + ".json");
 
@@ -38,10 +35,10 @@ namespace Pririnix.Tests
             ninja.Hyoton = true;
             ninja.Hyoton = true;
             Assert.Equal(new[] { nameof(NinjaModel.Hyoton) }, changes);
-            Assert.True(New<NinjaModel>().Hyoton);
+            Assert.True(TempSettings.New<NinjaModel>().Hyoton);
 
             File.WriteAllText(PathOf("NinjaModel"), "{ \"ShadeShiftPct\": 30 }");
-            var partial = New<NinjaModel>();
+            var partial = TempSettings.New<NinjaModel>();
             Assert.Equal(30, partial.ShadeShiftPct);
             Assert.False(partial.Hyoton);
             Assert.True(partial.ShadowFang);
@@ -58,7 +55,7 @@ namespace Pririnix.Tests
             var changes = Changes(blueMage);
             blueMage.WhiteWindPct = 60;
             Assert.Equal(new[] { nameof(BlueMageModel.WhiteWindPct) }, changes);
-            Assert.Equal(60, New<BlueMageModel>().WhiteWindPct);
+            Assert.Equal(60, TempSettings.New<BlueMageModel>().WhiteWindPct);
         }
     }
 }

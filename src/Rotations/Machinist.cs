@@ -116,15 +116,15 @@ namespace Pririnix.Rotations
         private async Task<bool> SlugShot()
         {
             var SpellToCast = Core.Player.ClassLevel >= 60 ? MySpells.HeatedSlugShot : MySpells.SlugShot;
-            // Only continues the combo when the last action's name matches SplitShot; otherwise it
-            // declines and SplitShot below it runs.
-            return ActionManager.LastSpell.Name == MySpells.SplitShot.Name && await SpellToCast.Cast();
+            // Only continues the combo when the last action's name matches SplitShot or its heated
+            // form; otherwise it declines and SplitShot below it runs.
+            return (ActionManager.LastSpell.Name == MySpells.SplitShot.Name || ActionManager.LastSpell.Name == MySpells.HeatedSplitShot.Name) && await SpellToCast.Cast();
         }
         private async Task<bool> CleanShot()
         {
             var SpellToCast = Core.Player.ClassLevel >= 64 ? MySpells.HeatedCleanShot : MySpells.CleanShot;
-            // Third combo step, gated on the last action's name matching SlugShot.
-            return ActionManager.LastSpell.Name == MySpells.SlugShot.Name && await SpellToCast.Cast();
+            // Third combo step, gated on the last action's name matching SlugShot or its heated form.
+            return (ActionManager.LastSpell.Name == MySpells.SlugShot.Name || ActionManager.LastSpell.Name == MySpells.HeatedSlugShot.Name) && await SpellToCast.Cast();
         }
         private async Task<bool> HotShot()
         {
