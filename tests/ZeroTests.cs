@@ -95,6 +95,18 @@ namespace Pririnix.Tests
         }
 
         [Fact]
+        public void BioblasterWithBurstOffTakesThePacksTickAlone()
+        {
+            Learn(Mch.Bioblaster, Mch.SpreadShot);
+            Game.AddEnemy(1, 9);
+            Game.AddEnemy(-1, 9);
+            Zero.GlobalHotkey.FlareMode = FlareModes.爆发关闭;
+            var start = Core.GameTime;
+            Assert.Equal(new[] { Mch.Bioblaster.Name }, Tick(zero.CombatBehavior));
+            Assert.Equal(start + TimeSpan.FromSeconds(2.5), Core.GameTime);
+        }
+
+        [Fact]
         public void HyperchargeAtFiftyHeatInBurstWithTheToolsFarFromReady()
         {
             Learn(Mch.Hypercharge, Mch.Drill, Mch.AirAnchor, Mch.Wildfire);

@@ -249,9 +249,9 @@ namespace Pririnix.Rotations
                 {
                     if (await MySpells.Bioblaster.Cast())
                     {
-                        // After a successful cast, waits up to 3 s for an aura named like the
-                        // spell to appear on the player, and returns that result.
-                        return await Coroutine.Wait(3000, () => Core.Player.HasAura(MySpells.Bioblaster.Name));
+                        // A successful cast ends the tick. Its damage over time lands on the
+                        // enemies, so there is no aura on the player to wait for.
+                        return true;
                     }
                 }
             }
