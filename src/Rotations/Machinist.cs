@@ -275,9 +275,6 @@ namespace Pririnix.Rotations
                 return false;
             }
 
-            _ = DataManager.GetSpellData(2866).Cooldown.TotalMilliseconds;
-            _ = DataManager.GetSpellData(2866).AdjustedCooldown.TotalMilliseconds;
-
             // Needs at least 50 heat and fails when EnemiesNearPlayer reports enough enemies
             // within 10.
             if (ActionResourceManager.Machinist.Heat >= 50 && !Helpers.EnemiesNearPlayer(MySpells.Wildfire.ID, AoECount, 10))
@@ -312,8 +309,6 @@ namespace Pririnix.Rotations
             {
                 return false;
             }
-
-            _ = DataManager.GetSpellData(2866).Cooldown.TotalMilliseconds;
 
             if (ActionManager.ComboTimeLeft < 10 && ActionManager.ComboTimeLeft != 0)
             {
