@@ -449,9 +449,9 @@ namespace Pririnix.Rotations
         /// CustomAoECount is used as set, for example 2.
         /// </summary>
         private static int AoECount => !Zero.Settings.CustomAoE ? 3 : Zero.Settings.CustomAoECount;
-        private static double FlamethrowerCooldown => DataManager.GetSpellData(MySpells.Flamethrower.ID).Cooldown.TotalMilliseconds;
-        private static double WildfireCooldown => DataManager.GetSpellData(MySpells.Wildfire.ID).Cooldown.TotalMilliseconds;
-        private static double BarrelCooldown => DataManager.GetSpellData(MySpells.BarrelStabilizer.ID).Cooldown.TotalMilliseconds;
+        private static double FlamethrowerCooldown => MySpells.Flamethrower.Cooldown();
+        private static double WildfireCooldown => MySpells.Wildfire.Cooldown();
+        private static double BarrelCooldown => MySpells.BarrelStabilizer.Cooldown();
         private static bool Overheated => ActionResourceManager.Machinist.Heat >= 50;
         private static bool UseFlamethrower => Helpers.EnemiesNearPlayerFacing(8, AoECount, 2.7f);
         /// <summary>
